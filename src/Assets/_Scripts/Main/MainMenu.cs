@@ -255,6 +255,7 @@ public class MainMenu : MonoBehaviour
 	
 	void OnGUI()
 	{
+		DrawBackground();
 		if(IsOptionsWidowActive)
 		{
 			DrawOptions();
