@@ -221,6 +221,7 @@ public class UserInterface : MonoBehaviour
             GUI.Label(centerup_position, CenterText, text_style);
 
         DrawObjectChooser();
+        DrawPauseButton();
     }
 
     private void DrawObjectChooser()
