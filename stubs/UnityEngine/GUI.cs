@@ -99,9 +99,8 @@ namespace UnityEngine
 			scrollPosition = new Vector2(Math.Clamp(scrollPosition.x, 0f, Math.Max(0f, viewRect.width - position.width)),
 				Math.Clamp(scrollPosition.y, 0f, Math.Max(0f, viewRect.height - position.height)));
 			views.Push(new KeyValuePair<Vector2, Rect>(offset, clip));
-			Rect placed = new Rect(position.x + offset.x, position.y + offset.y, position.width, position.height);
 			clip = Draw("scroll view", position, "") ?? new Rect(0f, 0f, 0f, 0f);
-			offset = new Vector2(placed.x - viewRect.x - scrollPosition.x, placed.y - viewRect.y - scrollPosition.y);
+			offset = new Vector2(position.x + offset.x - viewRect.x - scrollPosition.x, position.y + offset.y - viewRect.y - scrollPosition.y);
 			return scrollPosition;
 		}
 
