@@ -45,7 +45,8 @@ public class GameMenuTests : Play
 	public void WinSavesProgressAndOffersNoNextLevelAfterTheLast()
 	{
 		ToGlobe();
-		Run("set UserInterface.Win true", "show");
+		Run("set UserInterface.Win true", "wait 1", "show");
+		Assert.Single(Engine.Shown, drawing => drawing.kind == "text");
 		Assert.True(Shows("text", "You win!") && Shows("button", "MenuButton") && Shows("button", "RestartButton"));
 		Assert.False(Shows("button", "NextLevelButton"));
 		Assert.Equal(1, PlayerPrefs.GetInt("completed"));
@@ -81,7 +82,8 @@ public class GameMenuTests : Play
 	public void GameOverShowsTheRecordOnlyWithShowOldScores(bool showOldScores, string text)
 	{
 		ToGlobe();
-		Run("set UserInterface.ShowOldScores " + showOldScores, "set UserInterface.OldScores 7", "set UserInterface.GameOver true", "show");
+		Run("set UserInterface.ShowOldScores " + showOldScores, "set UserInterface.OldScores 7", "set UserInterface.GameOver true", "wait 1", "show");
+		Assert.Single(Engine.Shown, drawing => drawing.kind == "text");
 		Assert.True(Shows("text", text));
 		Assert.True(Shows("button", "MenuButton") && Shows("button", "RestartButton"));
 		Assert.Contains("scene 0 loaded", Run("click 280 240"));

@@ -291,7 +291,8 @@ public class UserInterface : MonoBehaviour
             SaveProgress();
         }
         Time.timeScale = WinTimeScale;
-        youWinTitle = Instantiate(youWin);
+        if (youWinTitle == null)
+            youWinTitle = Instantiate(youWin);
         if (GUI.Button(centerLeftButton, MenuButton, new GUIStyle()))
         {
             Application.LoadLevel(0);
@@ -309,11 +310,14 @@ public class UserInterface : MonoBehaviour
     private void OnGameOver()
     {
         Time.timeScale = GameOverTimeScale;
-        gameOverTitle = Instantiate(gameOver);
-        if (ShowOldScores)
+        if (gameOverTitle == null)
         {
-            GUIText guiText = gameOverTitle as GUIText;
-            guiText.text += "\n (Record: " + OldScores + ")";
+            gameOverTitle = Instantiate(gameOver);
+            if (ShowOldScores)
+            {
+                GUIText guiText = gameOverTitle as GUIText;
+                guiText.text += "\n (Record: " + OldScores + ")";
+            }
         }
 
         if (GUI.Button(centerLeftButton, MenuButton, new GUIStyle()))
