@@ -131,7 +131,7 @@ public class GlobeCameraController : MonoBehaviour {
 			
 			if(Input.touches.Length>=2)
 			{
-				float dist=-speed*Vector2.Distance(Input.touches[1].position,Input.touches[0].position)/(float)Mathf.Min(Screen.height,Screen.width)*500;
+				float dist=-speed*Vector2.Distance(Input.touches[1].position,Input.touches[0].position)/Mathf.Min(Screen.height,Screen.width)*500;
 				
 				if(prevDist==0)
 				{

@@ -94,7 +94,7 @@ public class UserInterface : MonoBehaviour
 
         if (AccelerationControl)
         {
-            Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+            Screen.sleepTimeout = SleepTimeout.NeverSleep;
         }
 
         Time.timeScale = 1f;
@@ -174,8 +174,8 @@ public class UserInterface : MonoBehaviour
 
         if (BannerShow == true)
         {
-            bannerSizeX = (float)Screen.width;
-            bannerSizeY = (float)(widthOfWinScreen * 50 / 320);
+            bannerSizeX = Screen.width;
+            bannerSizeY = widthOfWinScreen * 50 / 320;
         }
         else
         {
@@ -183,7 +183,7 @@ public class UserInterface : MonoBehaviour
             bannerSizeY = 0;
         }
 
-        bannerRect = new Rect(0, (float)Screen.height - bannerSizeY, bannerSizeX, bannerSizeY);
+        bannerRect = new Rect(0, Screen.height - bannerSizeY, bannerSizeX, bannerSizeY);
         fullScreen = new Rect(0, 0, Screen.width, Screen.height);
 
         centerButton = new Rect((Screen.width / 2) - (defaultButtonSizeX / 2), (Screen.height / 2) - (defaultButtonSizeY / 2), defaultButtonSizeX, defaultButtonSizeY);
